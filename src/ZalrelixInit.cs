@@ -13,6 +13,7 @@ public class ZalrelixInit : MonoBehaviour
         {
             // Zalrelix is initialised before AdsManager, which also starts analytics.
             Zalrelix.Instance.Init();
+            AdsManager.AdInstance = new JavaAd();
             AdsManager.Instance.Init();
 
             _inited = true;

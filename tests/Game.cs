@@ -22,6 +22,9 @@ static class Game
         StartUp = screen.ToString();
     }
 
+    /// <summary>What was printed since the last Play began.</summary>
+    public static string Screen => screen.ToString();
+
     /// <summary>Forgets the saved data and the highest level reached, as on a fresh install.</summary>
     public static void Fresh()
     {
@@ -35,6 +38,6 @@ static class Game
         screen.GetStringBuilder().Clear();
         foreach (var line in lines)
             Program.Play(line);
-        return screen.ToString();
+        return Screen;
     }
 }

@@ -1,0 +1,27 @@
+using UnityEngine;
+using Xunit;
+
+public class AdsTests
+{
+    [Fact]
+    public void StartUpMakesTheSingletonsAndHandsOnTheJavaAd()
+    {
+        Assert.Contains("analytics started: key " + UmengConfig.UmengAppId + ", channel " + UmengConfig.ChannelName, Game.StartUp);
+        Assert.True(GameObject.Find("AdsManager") && GameObject.Find("Zalrelix(Clone)"));
+        Game.Play();
+        AdsManager.Instance.ShowRewardAd(success => { });
+        Assert.Contains("android currentActivity.showRewardVideo()", Game.Screen);
+    }
+
+    [Fact]
+    public void OnlyTheLatestCallbackGetsTheReward()
+    {
+        bool? first = null, latest = null;
+        AdsManager.Instance.ShowRewardAd(success => first = success);
+        AdsManager.Instance.ShowRewardAd(success => latest = success);
+        Game.Play("call AdsManager RewardVideoCallback 1");
+        Assert.Equal((null, true), (first, latest));
+        Game.Play("call AdsManager RewardVideoCallback 0");
+        Assert.False(latest);
+    }
+}
