@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
 
 // The scripts keep static state, as in one game process: the tests run one at a time.
@@ -39,5 +40,24 @@ static class Game
         foreach (var line in lines)
             Program.Play(line);
         return Screen;
+    }
+
+    /// <summary>Loads the scene and lets its first frames pass; returns what they printed.</summary>
+    public static string Load(string scene)
+    {
+        SceneManager.LoadScene(scene);
+        return Play("wait 0.1");
+    }
+
+    /// <summary>Fails unless the screen holds each of the lines' beginnings in this order.</summary>
+    public static void InOrder(string screen, params string[] lines)
+    {
+        int at = 0;
+        foreach (var line in lines)
+        {
+            at = screen.IndexOf(line, at);
+            Assert.True(at >= 0, "not in order: " + line + "\n" + screen);
+            at += line.Length;
+        }
     }
 }
