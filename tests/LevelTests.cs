@@ -97,7 +97,7 @@ public class LevelTests
     public void EveryThirdRestartShowsAnInterstitial()
     {
         var screen = PlayLevel("call Canvas Restart", "wait 0.1", "call Canvas Restart", "wait 0.1", "call Canvas Restart", "wait 0.1");
-        Assert.Equal(1, Regex.Matches(screen, "interstitialADShow").Count);
+        Assert.Single(Regex.Matches(screen, "interstitialADShow"));
         Assert.Equal(3, Regex.Matches(screen, "scene 1").Count);
     }
 
