@@ -48,9 +48,10 @@ public static class Program
                 return;
         }
         // The path may hold spaces: the longest run of words that names an object is taken.
-        int end = words.Length - 1;
-        while (end > 1 && GameObject.Find(string.Join(" ", words[1..end])) == null) end--;
-        var target = GameObject.Find(string.Join(" ", words[1..end]));
+        int end = words.Length;
+        GameObject target = null;
+        while (target == null && --end > 1)
+            target = GameObject.Find(string.Join(" ", words[1..end]));
         if (target == null)
             Console.WriteLine("no object in: " + line);
         else if (words[0] == "call")

@@ -55,11 +55,11 @@ namespace UnityEngine
             bool found = false;
             foreach (var behaviour in target.components.OfType<MonoBehaviour>().ToList())
             {
-                var m = behaviour.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+                var m = Method(behaviour, method);
                 if (m == null) continue;
                 found = true;
                 var type = m.GetParameters().FirstOrDefault()?.ParameterType;
-                Call(behaviour, method, type == null ? null : arg == null ? Type.Missing : arg is string s ? Convert.ChangeType(s, type) : arg);
+                Invoke(behaviour, m, type == null ? null : arg == null ? Type.Missing : arg is string s ? Convert.ChangeType(s, type) : arg);
             }
             return found;
         }
@@ -84,8 +84,14 @@ namespace UnityEngine
             try { scenes[index].build(); }
             finally { building = false; }
             Show("scene " + scenes[index].name);
-            foreach (var g in GameObject.all.ToList()) Wake(g);
+            WakeAll();
             foreach (var g in GameObject.all.Where(g => g.activeInHierarchy).ToList()) Send(g, "OnLevelWasLoaded", index);
+        }
+
+        /// <summary>Awakes the behaviours of every active object not yet awake, from the roots down.</summary>
+        static void WakeAll()
+        {
+            foreach (var g in GameObject.all.Where(g => g.transform.parent == null).ToList()) Wake(g);
         }
 
         internal static void Wake(GameObject g)
@@ -102,7 +108,7 @@ namespace UnityEngine
         static void Frame()
         {
             if (pending is int index) Load(index);
-            foreach (var g in GameObject.all.ToList()) Wake(g);
+            WakeAll();
             var live = GameObject.all.Where(g => g.activeInHierarchy)
                 .SelectMany(g => g.components.OfType<MonoBehaviour>()).Where(b => b.enabled).ToList();
             foreach (var b in live.Where(b => !b.started))
@@ -125,9 +131,13 @@ namespace UnityEngine
         }
 
         /// <summary>Calls a callback by name, as Unity does; an exception is printed and the frame goes on.</summary>
-        static object Call(MonoBehaviour target, string method, params object[] args)
+        static object Call(MonoBehaviour target, string method) => Invoke(target, Method(target, method));
+
+        static MethodInfo Method(MonoBehaviour target, string method) =>
+            target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+
+        static object Invoke(MonoBehaviour target, MethodInfo m, params object[] args)
         {
-            var m = target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
             if (m == null || target.gameObject.destroyed) return null;
             object result = null;
             Guard(() => result = m.Invoke(target, m.GetParameters().Length == 0 ? null : args));
