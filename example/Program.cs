@@ -107,10 +107,10 @@ public static class Program
             manager.levels[i].AddComponent<Button>().enabled = false;
             manager._stars[i] = Child(manager.levels[i], "Stars").AddComponent<Text>();
         }
-        Child(canvas, "Scrollbar").AddComponent<Scrollbar>();
+        var scrollbar = Child(canvas, "Scrollbar").AddComponent<Scrollbar>();
         var mirror = Child(canvas, "Scrollbar Mirror");
         mirror.AddComponent<Scrollbar>();
-        mirror.AddComponent<ScrollbarBind>().bindedScrollbar = canvas.transform.Find("Scrollbar").GetComponent<Scrollbar>();
+        mirror.AddComponent<ScrollbarBind>().bindedScrollbar = scrollbar;
     }
 
     static void Level()

@@ -94,9 +94,10 @@ namespace UnityEngine
             foreach (var g in GameObject.all.Where(g => g.transform.parent == null).ToList()) Wake(g);
         }
 
+        /// <summary>Awakes an object once it is set up and active: when its scene is built, it is instantiated or shown.</summary>
         internal static void Wake(GameObject g)
         {
-            if (!g.activeInHierarchy) return;
+            if (building || !g.activeInHierarchy) return;
             foreach (var b in g.components.OfType<MonoBehaviour>().Where(b => !b.awoken).ToList())
             {
                 b.awoken = true;
@@ -108,7 +109,6 @@ namespace UnityEngine
         static void Frame()
         {
             if (pending is int index) Load(index);
-            WakeAll();
             var live = GameObject.all.Where(g => g.activeInHierarchy)
                 .SelectMany(g => g.components.OfType<MonoBehaviour>()).Where(b => b.enabled).ToList();
             foreach (var b in live.Where(b => !b.started))

@@ -53,6 +53,7 @@ namespace UnityEngine
             if (value == active) return;
             active = value;
             Host.Show((value ? "shown " : "hidden ") + Path);
+            if (value) Host.Wake(this);
         }
 
         public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
