@@ -49,7 +49,7 @@ static class Game
         return Play("wait 0.1");
     }
 
-    /// <summary>Fails unless the screen holds each of the lines' beginnings in this order.</summary>
+    /// <summary>Fails unless each text appears on the screen after the one before it.</summary>
     public static void InOrder(string screen, params string[] lines)
     {
         int at = 0;
