@@ -56,6 +56,7 @@ public static class Program
             Console.WriteLine("no object in: " + line);
         else if (words[0] == "call")
         {
+            if (target.GetComponent<Button>() is { enabled: false }) return; // a disabled button takes no click
             EventSystem.current.currentSelectedGameObject = target;
             var t = target.transform;
             while (t != null && !Host.Send(t.gameObject, words[end], end + 1 < words.Length ? words[end + 1] : null))
@@ -70,6 +71,7 @@ public static class Program
     {
         new GameObject("Init").AddComponent<ZalrelixInit>().gameObject.AddComponent<LoadScene>();
         new GameObject("MaxLevel").AddComponent<MaxLevel>();
+        new GameObject("Canvas");
     }
 
     static void Menu()
@@ -95,16 +97,21 @@ public static class Program
     static void Levels()
     {
         var canvas = new GameObject("Canvas");
-        canvas.AddComponent<Buttons>().loading = Child(canvas, "Loading", false);
+        var loading = Child(canvas, "Loading", false);
+        canvas.AddComponent<Buttons>().loading = loading;
         var manager = canvas.AddComponent<LevelManager>();
         manager.activebutton = new Sprite { name = "active" };
-        manager.levels = new GameObject[2];
-        manager._stars = new Text[2];
-        for (int i = 0; i < 2; i++)
+        // One button more than the built levels: finishing the last one raises "level" past them.
+        manager.levels = new GameObject[3];
+        manager._stars = new Text[3];
+        for (int i = 0; i < 3; i++)
         {
             manager.levels[i] = Child(canvas, "Level " + (i + 1));
             manager.levels[i].AddComponent<Image>();
             manager.levels[i].AddComponent<Button>().enabled = false;
+            var load = manager.levels[i].AddComponent<LoadLevel>();
+            load.level = (i + 1).ToString();
+            load.loading = loading;
             manager._stars[i] = Child(manager.levels[i], "Stars").AddComponent<Text>();
         }
         var scrollbar = Child(canvas, "Scrollbar").AddComponent<Scrollbar>();

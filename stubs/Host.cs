@@ -106,16 +106,16 @@ namespace UnityEngine
             foreach (Transform child in g.transform) Wake(child.gameObject);
         }
 
+        /// <summary>Starts what is new, even when made by another's Start, then updates; a requested load ends the frame.</summary>
         static void Frame()
         {
-            if (pending is int index) Load(index);
-            var live = GameObject.all.Where(g => g.activeInHierarchy)
-                .SelectMany(g => g.components.OfType<MonoBehaviour>()).Where(b => b.enabled).ToList();
-            foreach (var b in live.Where(b => !b.started))
-            {
-                b.started = true;
-                if (Call(b, "Start") is IEnumerator routine) b.StartCoroutine(routine);
-            }
+            List<MonoBehaviour> live;
+            while ((live = Live()).Any(b => !b.started))
+                foreach (var b in live.Where(b => !b.started))
+                {
+                    b.started = true;
+                    if (Call(b, "Start") is IEnumerator routine) b.StartCoroutine(routine);
+                }
             foreach (var b in live) Call(b, "Update");
             foreach (var c in coroutines.ToList())
                 Guard(c.Step);
@@ -128,7 +128,11 @@ namespace UnityEngine
                 else invokes.Remove(i);
                 Call(i.target, i.method);
             }
+            if (pending is int index) Load(index);
         }
+
+        static List<MonoBehaviour> Live() => GameObject.all.Where(g => g.activeInHierarchy)
+            .SelectMany(g => g.components.OfType<MonoBehaviour>()).Where(b => b.enabled).ToList();
 
         /// <summary>Calls a callback by name, as Unity does; an exception is printed and the frame goes on.</summary>
         static object Call(MonoBehaviour target, string method) => Invoke(target, Method(target, method));

@@ -266,9 +266,15 @@ namespace UnityEngine
     {
         public static int loadedLevel => Host.scene;
         public static string loadedLevelName => Host.scenes[Host.scene].name;
-        /// <summary>The scene loads at the start of the next frame.</summary>
-        public static void LoadLevel(int index) => Host.pending = index;
-        public static void LoadLevel(string name) => Host.pending = Host.scenes.FindIndex(s => s.name == name);
+        /// <summary>The scene loads at the end of the frame; one not in the build is refused with an error line.</summary>
+        public static void LoadLevel(int index) => Request(index, index);
+        public static void LoadLevel(string name) => Request(Host.scenes.FindIndex(s => s.name == name), name);
+
+        static void Request(int index, object scene)
+        {
+            if (index >= 0 && index < Host.scenes.Count) Host.pending = index;
+            else Console.WriteLine("error: scene " + scene + " couldn't be loaded: it is not in the build");
+        }
         public static void OpenURL(string url) => Host.Show("open " + url);
     }
 }

@@ -58,6 +58,9 @@ public class MenuTests
         Game.InOrder(Game.Load("levels"), "text Canvas/Level 1/Stars: 3", "text Canvas/Level 2/Stars: 2", "sprite Canvas/Level 1: active");
         Assert.True(GameObject.Find("Canvas/Level 1").GetComponent<Button>().enabled);
         Assert.False(GameObject.Find("Canvas/Level 2").GetComponent<Button>().enabled);
+        PlayerPrefs.SetInt("AgreePrivate", 1);
+        var screen = Game.Play("call Canvas/Level 2 Load", "wait 0.1", "call Canvas/Level 1 Load", "wait 0.1");
+        Assert.Equal((false, true), (screen.Contains("scene 2"), screen.Contains("scene 1")));
     }
 
     [Fact]
