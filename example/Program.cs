@@ -17,7 +17,7 @@ public static class Program
             Play(line);
     }
 
-    /// <summary>Registers the prefabs and scenes, then loads scene 0 and runs its first frame.</summary>
+    /// <summary>Registers the prefabs and scenes, then runs one frame, at whose end scene 0 loads.</summary>
     public static void Start()
     {
         Host.AddPrefab(new GameObject("AdsManager").AddComponent<AdsManager>().gameObject);
@@ -104,7 +104,7 @@ public static class Program
         // One button more than the built levels: finishing the last one raises "level" past them.
         manager.levels = new GameObject[3];
         manager._stars = new Text[3];
-        for (int i = 0; i < 3; i++)
+        for (int i = 0; i < manager.levels.Length; i++)
         {
             manager.levels[i] = Child(canvas, "Level " + (i + 1));
             manager.levels[i].AddComponent<Image>();
