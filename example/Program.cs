@@ -98,6 +98,7 @@ public static class Program
     {
         var canvas = new GameObject("Canvas");
         var loading = Child(canvas, "Loading", false);
+        var dialog = Child(canvas, "Private", false);
         canvas.AddComponent<Buttons>().loading = loading;
         var manager = canvas.AddComponent<LevelManager>();
         manager.activebutton = new Sprite { name = "active" };
@@ -112,6 +113,7 @@ public static class Program
             var load = manager.levels[i].AddComponent<LoadLevel>();
             load.level = (i + 1).ToString();
             load.loading = loading;
+            load.ShowPrivate = dialog;
             manager._stars[i] = Child(manager.levels[i], "Stars").AddComponent<Text>();
         }
         var scrollbar = Child(canvas, "Scrollbar").AddComponent<Scrollbar>();
