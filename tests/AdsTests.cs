@@ -11,6 +11,8 @@ public class AdsTests
         Game.Play();
         AdsManager.Instance.ShowRewardAd(success => { });
         Assert.Contains("android currentActivity.showRewardVideo()", Game.Screen);
+        Assert.DoesNotContain("analytics started", Game.Load("start"));
+        Game.InOrder(Game.Play("call Init ExitGame", "call Init LoadMenuScene", "wait 0.1"), "currentActivity.exit()", "scene menu");
     }
 
     [Fact]

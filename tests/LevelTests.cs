@@ -29,6 +29,15 @@ public class LevelTests
     }
 
     [Fact]
+    public void EveryThirdFinishShowsAVideoInterstitial()
+    {
+        var screen = "";
+        for (int i = 0; i < 3; i++)
+            screen += PlayLevel("enter Goal box", "wait 4.5");
+        Assert.Single(Regex.Matches(screen, "interstitialVideoShow"));
+    }
+
+    [Fact]
     public void BoxLeavingTheGoalResetsTheCountdown()
     {
         var screen = PlayLevel("enter Goal box", "wait 2.5", "leave Goal box", "enter Goal box", "wait 1.5");
