@@ -1,3 +1,4 @@
+using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
@@ -25,5 +26,26 @@ public class AdsTests
         Assert.Equal((null, true), (first, latest));
         Game.Play("call AdsManager RewardVideoCallback 0");
         Assert.False(latest);
+    }
+
+    [Fact]
+    public void InterstitialsCallTheActivityAndNeedAnAdInstance()
+    {
+        Game.Play();
+        AdsManager.Instance.ShowStaticIntersAd();
+        AdsManager.Instance.ShowVideoIntersAd();
+        Assert.Equal(2, Regex.Matches(Game.Screen, "currentActivity.showInterstitial\\(\\)").Count);
+        var ad = AdsManager.AdInstance;
+        AdsManager.AdInstance = null;
+        try
+        {
+            Game.Play();
+            AdsManager.Instance.ShowRewardAd(success => { });
+            AdsManager.Instance.ShowStaticIntersAd();
+            AdsManager.Instance.ShowVideoIntersAd();
+            Assert.Equal(3, Regex.Matches(Game.Screen, "dev:no AdInstance").Count);
+            Assert.DoesNotContain("currentActivity", Game.Screen);
+        }
+        finally { AdsManager.AdInstance = ad; }
     }
 }
