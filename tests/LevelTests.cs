@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Text.RegularExpressions;
 using Collider2DOptimization;
 using UnityEngine;
@@ -26,6 +27,25 @@ public class LevelTests
         Assert.DoesNotContain("Timer", Game.Play("wait 1"));
         Assert.Equal(3, PlayerPrefs.GetInt("0"));
         Assert.True(GameObject.Find("Canvas/Complete/Star 3"));
+    }
+
+    [Fact]
+    public void StarsFollowTheStrokesAndTheBestIsKept()
+    {
+        string Finish(int strokes)
+        {
+            var lines = new List<string>();
+            for (int i = 0; i < strokes; i++)
+                lines.Add("call Massive Traip_up");
+            Game.Load("1");
+            return Game.Play(lines.Concat(new[] { "enter Goal box", "wait 6" }).ToArray());
+        }
+        Game.Fresh();
+        Assert.DoesNotContain("Star 2", Finish(3));
+        Assert.Equal(1, PlayerPrefs.GetInt("0"));
+        Assert.DoesNotContain("Star 3", Finish(2));
+        Finish(3);
+        Assert.Equal(2, PlayerPrefs.GetInt("0"));
     }
 
     [Fact]
