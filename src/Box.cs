@@ -31,6 +31,7 @@ public class Box : MonoBehaviour
         {
             GetComponent<SpriteRenderer>().color = Color.white;
             CancelInvoke("RunTimer");
+            CancelInvoke("ComleteActive");
             // Leaving the zone resets the countdown to its start.
             time = 4;
             coutText.text = string.Empty;

@@ -62,6 +62,8 @@ public class LevelTests
     {
         var screen = PlayLevel("enter Goal box", "wait 2.5", "leave Goal box", "enter Goal box", "wait 1.5");
         Game.InOrder(screen, "Countdown : 2", "colour Goal: Color { r = 1, g = 1", "hidden Canvas/Countdown ", "shown Canvas/Countdown ", "Countdown : 3");
+        Assert.DoesNotContain("Complete", PlayLevel("enter Goal box", "wait 3.5", "leave Goal box", "wait 2"));
+        Assert.Equal(1, PlayerPrefs.GetInt("level"));
     }
 
     [Fact]
