@@ -8,7 +8,7 @@ public class MaxLevel : MonoBehaviour
     public int maxlevel;
     public static int level;
 
-    string name;
+    string sceneName;
 
     /// <summary>
     /// Persists across scenes so the highest reached level keeps being tracked.
@@ -27,12 +27,12 @@ public class MaxLevel : MonoBehaviour
         }
 
         maxlevel = LevelManager.max_ind;
-        name = Application.loadedLevelName;
+        sceneName = Application.loadedLevelName;
         // Only scenes whose name starts with a digit count as levels; the whole name must be a
         // number, e.g. "12" gives 12.
-        if (Char.IsNumber(name[0]) == true)
+        if (Char.IsNumber(sceneName[0]))
         {
-            level = Convert.ToInt32(name);
+            level = Convert.ToInt32(sceneName);
         }
 
         // max_ind only grows.
