@@ -1,7 +1,5 @@
-using UnityEngine
-    ;
-using System
-    ;
+using UnityEngine;
+using System;
 
 public class MaxLevel : MonoBehaviour
 {

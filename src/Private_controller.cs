@@ -1,5 +1,4 @@
-using UnityEngine
-    ;
+using UnityEngine;
 
 /// <summary>
 /// Privacy dialog; before consent it offers agree and refuse, afterwards only exit.

@@ -1,7 +1,5 @@
-using UnityEngine
-    ;
-using UnityEngine.UI
-    ;
+using UnityEngine;
+using UnityEngine.UI;
 
 /// <summary>
 /// Mirrors another scrollbar's value onto this one every frame; bindedScrollbar must be assigned.
