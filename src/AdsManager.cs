@@ -79,7 +79,7 @@ public class AdsManager : MonoBehaviour
     public void RewardVideoCallback(string argStr = "1")
     {
         print("dev:AdsManager RewardVideoCallback success=" + argStr);
-        var isSuccess = argStr == "1" ? true : false;
+        var isSuccess = argStr == "1";
         if (_rewardCallback != null)
             _rewardCallback(isSuccess);
     }

@@ -15,7 +15,7 @@ public class LevelManager : MonoBehaviour
 
     void Start()
     {
-        for(int i=0;i<100;i++)
+        for(int i=0;i<stars.Length;i++)
         {
             stars[i] = PlayerPrefs.GetInt(i.ToString());
         }

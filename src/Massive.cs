@@ -47,7 +47,6 @@ public class Massive : MonoBehaviour {
 
         var trans = hint.transform;
         var good = canvas.Find("Complete");
-        var loadingCanvas = canvas.Find("Loading");
         // The object name includes a trailing space.
         var cout = canvas.Find("Countdown ");
         cout.gameObject.AddComponent<Outline>().effectColor = new Color(1f,233f / 255,233f / 255,1f);

@@ -48,8 +48,7 @@ public class Zalrelix : MonoBehaviour
                     if (hint) break;
                 }
                 if (hint != null){
-                    var wx = hint.transform;
-                    wx.gameObject.SetActive (false);
+                    hint.gameObject.SetActive (false);
                 }
             }
         }

@@ -32,13 +32,8 @@ namespace Collider2DOptimization {
             if (coll == null) {
                 coll = GetComponent<PolygonCollider2D>(); //locate collider
                 for (int i = 0; i < coll.pathCount; i++) {
-                    do {
-                        //store the current polygon path for referrance
-                        List<Vector2> newCollPath = new List<Vector2>(coll.GetPath(i)); //the polygon path
-                        originalPaths.Add(newCollPath);
-                        // The loop body runs exactly once per path.
-                        break;
-                    } while (true);
+                    //store the current polygon path for referrance
+                    originalPaths.Add(new List<Vector2>(coll.GetPath(i))); //the polygon path
                 }
             }
 
