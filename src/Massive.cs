@@ -46,26 +46,26 @@ public class Massive : MonoBehaviour {
         }
 
         var trans = hint.transform;
-        var good = canvas.Find("Complete");
+        var complete = canvas.Find("Complete");
         // The object name includes a trailing space.
-        var cout = canvas.Find("Countdown ");
-        cout.gameObject.AddComponent<Outline>().effectColor = new Color(1f,233f / 255,233f / 255,1f);
+        var countdown = canvas.Find("Countdown ");
+        countdown.gameObject.AddComponent<Outline>().effectColor = new Color(1f,233f / 255,233f / 255,1f);
 
         trans.Find("Fon/Message").GetComponent<Text>().text = "观看视频获取提示？";
         trans.Find("Fon/Message Error").GetComponent<Text>().text = "下载视频出错，请检查网络连接";
         trans.Find("Fon/Message/Button/Text").GetComponent<Text>().text = "否";
         trans.Find("Fon/Message/Button (1)/Text").GetComponent<Text>().text = "是";
-        good.Find("Complete/Text").GetComponent<Text>().text = "  恭喜过关！";
+        complete.Find("Complete/Text").GetComponent<Text>().text = "  恭喜过关！";
         // Moves the title down four units on each load.
-        good.Find("Complete/Text").localPosition -= new Vector3(0, 4, 0);
-        good.Find("Complete/Time").GetComponent<Text>().text = "时间:";
-        good.Find("Complete/Lines").GetComponent<Text>().text = "笔划:";
+        complete.Find("Complete/Text").localPosition -= new Vector3(0, 4, 0);
+        complete.Find("Complete/Time").GetComponent<Text>().text = "时间:";
+        complete.Find("Complete/Lines").GetComponent<Text>().text = "笔划:";
         trans.Find("Fon/Message").GetComponent<Text>().fontStyle = FontStyle.Bold;
         trans.Find("Fon/Message Error").GetComponent<Text>().fontStyle = FontStyle.Bold;
         trans.Find("Fon/Message/Button/Text").GetComponent<Text>().fontStyle = FontStyle.Bold;
         trans.Find("Fon/Message/Button (1)/Text").GetComponent<Text>().fontStyle = FontStyle.Bold;
-        good.Find("Complete/Text").GetComponent<Text>().fontStyle = FontStyle.Bold;
-        good.Find("Complete/Time").GetComponent<Text>().fontStyle = FontStyle.Bold;
-        good.Find("Complete/Lines").GetComponent<Text>().fontStyle = FontStyle.Bold;
+        complete.Find("Complete/Text").GetComponent<Text>().fontStyle = FontStyle.Bold;
+        complete.Find("Complete/Time").GetComponent<Text>().fontStyle = FontStyle.Bold;
+        complete.Find("Complete/Lines").GetComponent<Text>().fontStyle = FontStyle.Bold;
     }
 }

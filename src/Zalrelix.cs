@@ -31,19 +31,19 @@ public class Zalrelix : MonoBehaviour
         if (Input.GetKeyDown(KeyCode.Escape))
         {
             // Assumes every scene has an object named "Canvas".
-            var Canvas = GameObject.Find("Canvas").transform;
+            var canvas = GameObject.Find("Canvas").transform;
             if (SceneManager.GetActiveScene().name == "menu")
             {
                 // Menu exits the game, levels returns to menu, any other scene closes the first
                 // Hint child of the Canvas if one exists.
-                Canvas.GetComponent<Buttons>().Exit();
+                canvas.GetComponent<Buttons>().Exit();
             }
             else if (SceneManager.GetActiveScene().name == "levels"){
                 SceneManager.LoadScene("menu");
             }
             else{
                 Hint hint = null;
-                foreach (Transform child in Canvas){
+                foreach (Transform child in canvas){
                     hint = child.GetComponent<Hint>();
                     if (hint) break;
                 }

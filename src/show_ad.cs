@@ -2,15 +2,15 @@ using UnityEngine;
 
 public class Show_Ad : MonoBehaviour
 {
-    public static int kol = 2;
+    public static int counter = 2;
     public int count = 3;
     void Start()
     {
         // Static, so the count carries across scene loads. With count 3 it goes 0, 1, 2, 0.
-        kol++;
-        if(kol == count)
+        counter++;
+        if(counter == count)
         {
-            kol = 0;
+            counter = 0;
         }
     }
 

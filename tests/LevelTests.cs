@@ -155,10 +155,10 @@ public class LevelTests
     [Fact]
     public void AdCounterCountsLevelLoadsToThree()
     {
-        Show_Ad.kol = 1;
+        Show_Ad.counter = 1;
         PlayLevel();
-        Assert.Equal(2, Show_Ad.kol);
+        Assert.Equal(2, Show_Ad.counter);
         Game.Load("1");
-        Assert.Equal(0, Show_Ad.kol);
+        Assert.Equal(0, Show_Ad.counter);
     }
 }
